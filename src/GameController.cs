@@ -545,14 +545,14 @@ public class GameController : MonoBehaviour
 		}
 
 		//knockout world lose cond. 
-		if (netSoundPlayScript.forknockout_miss) {
+		if (demonetSoundPlayScript.forknockout_miss) {
 			losstext.SetActive (true);
 
 			forpanelsclose ();
 			Invoke ("forcameraLerp", 0.7f);
 
 			Invoke ("forlevelfailInvoke", 4f);
-			netSoundPlayScript.forknockout_miss = false;
+			demonetSoundPlayScript.forknockout_miss = false;
 
 		}
 
@@ -633,7 +633,7 @@ public class GameController : MonoBehaviour
 		Time.timeScale = 0;
 		print ("when level complete time zero : " + Time.timeScale);
 		panelsGM [2].SetActive (true);
-		Invoke ("levelsCompleteAds", 1.5f);
+		levelsCompleteAds ();
 	}
 
 	public void levelsCompleteAds ()
@@ -657,7 +657,7 @@ public class GameController : MonoBehaviour
 		
 		losstext.SetActive (false);
 		panelsGM [4].SetActive (true);
-		Invoke ("levelsFailAds", 1.5f);
+		levelsFailAds ();
 
 	}
 

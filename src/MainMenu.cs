@@ -440,7 +440,7 @@ public class MainMenu : MonoBehaviour
 	
 	public void changevalues()
 	{
-		// Each stat steps up by 5 while at or below its target and down by 5 while at or above it.
+		// Each stat steps up by 5 while at or below its target and down by 5 while above it.
 		// At the target both run, so it holds steady. Example: hitPower 45 goes to 50; at 50 it
 		// gains 5 then loses 5.
 		if (select_player_int == 0 )
@@ -460,15 +460,15 @@ public class MainMenu : MonoBehaviour
 				dogde.value += 5;
 			}
 			
-			if (hitPower.value >= 50) 
+			if (hitPower.value > 50) 
 			{
 				hitPower.value -= 5;
 			}
-			if (stamina.value >= 40)
+			if (stamina.value > 40)
 			{
 				stamina.value -= 5;
 			}
-			if (dogde.value >= 30)
+			if (dogde.value > 30)
 			{
 				dogde.value -= 5;
 			}
@@ -488,15 +488,15 @@ public class MainMenu : MonoBehaviour
 				dogde.value += 5;
 			}
 			
-			if (hitPower.value >= 70) 
+			if (hitPower.value > 70) 
 			{
 				hitPower.value -= 5;
 			}
-			if (stamina.value >= 60)
+			if (stamina.value > 60)
 			{
 				stamina.value -= 5;
 			}
-			if (dogde.value >= 50)
+			if (dogde.value > 50)
 			{
 				dogde.value -= 5;
 			}
@@ -517,15 +517,15 @@ public class MainMenu : MonoBehaviour
 				dogde.value += 5;
 			}
 			
-			if (hitPower.value >= 80) 
+			if (hitPower.value > 80) 
 			{
 				hitPower.value -= 5;
 			}
-			if (stamina.value >= 70)
+			if (stamina.value > 70)
 			{
 				stamina.value -= 5;
 			}
-			if (dogde.value >= 65)
+			if (dogde.value > 65)
 			{
 				dogde.value -= 5;
 			}
@@ -546,15 +546,15 @@ public class MainMenu : MonoBehaviour
 				dogde.value += 5;
 			}
 			
-			if (hitPower.value >= 105) 
+			if (hitPower.value > 105) 
 			{
 				hitPower.value -= 5;
 			}
-			if (stamina.value >= 90)
+			if (stamina.value > 90)
 			{
 				stamina.value -= 5;
 			}
-			if (dogde.value >= 85)
+			if (dogde.value > 85)
 			{
 				dogde.value -= 5;
 			}

@@ -13,6 +13,7 @@ public class demonetSoundPlayScript : MonoBehaviour {
 	public static bool netBorder;
 	public static bool both_miss_goal;
 	public static bool gkMiss;
+	public static bool forknockout_miss;
 
 	public static int counter;
 	public bool showresult = false;
@@ -62,6 +63,10 @@ public class demonetSoundPlayScript : MonoBehaviour {
 				Instantiate (missPopUp, new Vector3 (11.6f, 4.48f, -3.17f), Quaternion.Euler (90, 180, 0));
 
 				print("miss in condition");
+				// In knockout mode the first miss ends the match; GameController shows the failed panel.
+				if (MainMenu.knockOut_levels == 1) {
+					forknockout_miss = true;
+				}
 			}
 			print("miss");
 		}
