@@ -132,6 +132,7 @@ namespace UnityEngine
 		public static void LoadLevel (string name)
 		{
 			Engine.nextScene = name;
+			Engine.nextLoad = null;
 		}
 
 		public static AsyncOperation LoadLevelAsync (string name)
