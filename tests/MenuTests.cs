@@ -11,7 +11,7 @@ public class MenuTests : Play
 {
 	static string[] OpenPanels ()
 	{
-		return Engine.scene.Find (o => o.name == "MainMenu").GetComponent<MainMenu> ().panels.Where (p => p.activeSelf).Select (p => p.name).ToArray ();
+		return Find ("MainMenu").GetComponent<MainMenu> ().panels.Where (p => p.activeSelf).Select (p => p.name).ToArray ();
 	}
 
 	[Fact]
