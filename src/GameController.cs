@@ -423,7 +423,7 @@ public class GameController : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		timer_text.text = string.Format ("{0}:{1:00}", (int)game_timer / 60, (int)game_timer % 60);
+		timer_text.text = string.Format ("{0}:{1:00}", (int)Mathf.Max (game_timer, 0) / 60, (int)Mathf.Max (game_timer, 0) % 60);
 		score_text.text = PlayerPrefs.GetInt ("save_level_score").ToString (); 
 
 		//target score conditions

@@ -7,7 +7,7 @@ using UnityEngine;
 public class acticesprites : MonoBehaviour 
 {
 	public static bool time_sprite_bool = false;
-	public static bool forTimerAnim;
+	public bool forTimerAnim;
 	private float speed;
 
 	public GameObject particleEffects;
@@ -17,7 +17,7 @@ public class acticesprites : MonoBehaviour
 	void Start () 
 	{
 		speed = 100f;
-		// These statics are shared by every instance and reset whenever any instance starts.
+		// The two statics are shared by every instance and reset whenever any instance starts.
 		time_sprite_bool = false;
 		forTimerAnim = false;
 		forParticleEffects_false = false;

@@ -8,7 +8,7 @@ public class largetargettrig : MonoBehaviour
 {
 
 	public static bool time_sprite_bool = false;
-	public static bool forTimerAnim;
+	public bool forTimerAnim;
 	private float speed;
 
 	public GameObject particleEffects;

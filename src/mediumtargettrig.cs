@@ -6,7 +6,7 @@ using UnityEngine;
 public class mediumtargettrig : MonoBehaviour {
 
 		public static bool time_sprite_bool = false;
-		public static bool forTimerAnim;
+		public bool forTimerAnim;
 		private float speed;
 		
 		public GameObject particleEffects;

@@ -6,7 +6,7 @@ using UnityEngine;
 public class smalltargettrig : MonoBehaviour
 {
 
-	public static bool forTimerAnim;
+	public bool forTimerAnim;
 	private float speed;
 
 	public GameObject particleEffects;

@@ -117,6 +117,13 @@ public class MatchTests : Play
 		Match ("MainMenu.levelsSelectionTarget 1");
 		Do ("wait 4");
 		Transform small = Find ("SmallTarget").transform;
+		// A target that is not hit stays put while the others rise.
+		GameObject spare = new GameObject ("spare");
+		spare.AddComponent<Animator> ();
+		spare.AddComponent<acticesprites> ();
+		spare.AddComponent<largetargettrig> ();
+		spare.AddComponent<mediumtargettrig> ();
+		spare.AddComponent<smalltargettrig> ();
 		string hit = Do ("shot SmallTarget");
 		Assert.Equal (700, PlayerPrefs.GetInt ("save_level_score"));
 		Assert.Equal (1, GameController.total_hits_in_levels);
@@ -128,8 +135,9 @@ public class MatchTests : Play
 		Assert.Null (Find ("small particles"));
 		Assert.True (small.position.y > 0 && small.rotation.eulerAngles.y > 0);
 
-		Do ("shot LargeTarget MediumTarget", "wait 0.4");
+		Do ("shot TimeTarget LargeTarget MediumTarget", "wait 0.4");
 		Assert.Null (Engine.scene.Find (o => o.tag == "partice_eff"));
+		Assert.Equal (0, spare.transform.position.y);
 		Do ("GameController.hideallthetargets");
 		Assert.DoesNotContain (new [] { "TimeTarget", "LargeTarget", "MediumTarget", "SmallTarget" }, On);
 	}
