@@ -618,9 +618,7 @@ public class GameController : MonoBehaviour
 	public void makeFalseParticleEffect ()
 	{
 		// Removes only the first object found with this tag on each call.
-		GameObject givePos = GameObject.FindGameObjectWithTag ("partice_eff");
-
-		Destroy (givePos);
+		Destroy (GameObject.FindGameObjectWithTag ("partice_eff"));
 	}
 
 

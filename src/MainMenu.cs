@@ -143,7 +143,7 @@ public class MainMenu : MonoBehaviour
 	void Start () 
 	{
 		// Keeps the screen awake while the menu is open.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// A missing "removeads" key reads as 0, so a fresh install shows ads.
 		if (PlayerPrefs.GetInt ("removeads") == 0) 
@@ -862,8 +862,7 @@ public class MainMenu : MonoBehaviour
 		if (PlayerPrefs.GetInt ("save_total_score") >= 25000 && select_player_int == 1) 
 		{
 			
-			int dec = PlayerPrefs.GetInt("save_total_score") - 25000;
-			PlayerPrefs.SetInt("save_total_score",dec);
+			PlayerPrefs.SetInt("save_total_score",PlayerPrefs.GetInt("save_total_score") - 25000);
 		
 			PlayerPrefs.SetInt("for_hide_btn",2);
 			
@@ -871,8 +870,7 @@ public class MainMenu : MonoBehaviour
 		
 		else if (PlayerPrefs.GetInt ("save_total_score") >= 50000 && select_player_int == 2) 
 		{
-			int dec = PlayerPrefs.GetInt("save_total_score") - 50000;
-			PlayerPrefs.SetInt("save_total_score",dec);
+			PlayerPrefs.SetInt("save_total_score",PlayerPrefs.GetInt("save_total_score") - 50000);
 			
 			PlayerPrefs.SetInt("for_hide_btn1",3);
 			
