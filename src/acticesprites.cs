@@ -43,7 +43,7 @@ public class acticesprites : MonoBehaviour
 
 			// Turns off the Animator so the scripted rise and spin in Update is not overridden.
 			GetComponent<Animator>().enabled = false;
-			Instantiate(GameController.instance.timerPlus,new Vector3(0,17.5f,0),Quaternion.Euler(0,0,0));
+			Instantiate(GameController.instance.timerPlus,new Vector3(0,17.5f,0),Quaternion.identity);
 			Instantiate(particleEffects,transform.position,Quaternion.identity);
 			forParticleEffects_false = true;
 			forTimerAnim = true;

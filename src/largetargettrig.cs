@@ -51,7 +51,7 @@ public class largetargettrig : MonoBehaviour
 
 	
 			GetComponent<Animator>().enabled = false;
-			Instantiate(GameController.instance.large_target,new Vector3(0,17.5f,0),Quaternion.Euler(0,0,0));
+			Instantiate(GameController.instance.large_target,new Vector3(0,17.5f,0),Quaternion.identity);
 			Instantiate(particleEffects,transform.position,Quaternion.identity);
 			forTimerAnim = true;
 			GamePlaySound.instance.gamePlayS [2].Play ();

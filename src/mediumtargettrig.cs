@@ -49,7 +49,7 @@ public class mediumtargettrig : MonoBehaviour {
 				PlayerPrefs.SetInt("save_level_score",PlayerPrefs.GetInt("save_level_score") + GameController.score_counter );
 		
 				GetComponent<Animator>().enabled = false;
-				Instantiate(GameController.instance.medium_target,new Vector3(0,17.5f,0),Quaternion.Euler(0,0,0));
+				Instantiate(GameController.instance.medium_target,new Vector3(0,17.5f,0),Quaternion.identity);
 				Instantiate(particleEffects,transform.position,Quaternion.identity);
 				forTimerAnim = true;
 				GamePlaySound.instance.gamePlayS [2].Play ();

@@ -45,7 +45,7 @@ public class smalltargettrig : MonoBehaviour
 
 	
 			GetComponent<Animator>().enabled = false;
-			Instantiate(GameController.instance.small_target,new Vector3(0,17.5f,0),Quaternion.Euler(0,0,0));
+			Instantiate(GameController.instance.small_target,new Vector3(0,17.5f,0),Quaternion.identity);
 			Instantiate(particleEffects,transform.position,Quaternion.identity);
 			forTimerAnim = true;
 			GamePlaySound.instance.gamePlayS [2].Play ();
